@@ -26,7 +26,7 @@ public class Gui_Manager : MonoBehaviour
 	public GameObject playerObj;
 	private InputControl inputScript;
 	public GameObject radar;
-	private RadarSystem1 radarScript;
+	private RadarSystem radarScript;
 	public GameObject cnJoystick;
 
 	//weapons
@@ -97,7 +97,7 @@ public class Gui_Manager : MonoBehaviour
 		
 		inputScript=playerObj.GetComponent<InputControl>();
 		inputScript.enabled=true;
-		radarScript=radar.GetComponent<RadarSystem1>();
+		radarScript=radar.GetComponent<RadarSystem>();
 		radarScript.enabled=true;
 		cnJoystick.SetActive(true);
 

@@ -15,7 +15,7 @@ public class MiniTankAI : MonoBehaviour
 	private bool isMachineFire = false;
 	public AudioClip enemyAudio;
 	public Transform player;
-	public PlayerRotation SPlayerRotation;
+	public PlayerFire SPlayerRotation;
 	public GameObject damageGO;
 	public int recieveAlive=0;
 	public bool recieved=false;

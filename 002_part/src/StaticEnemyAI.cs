@@ -9,7 +9,7 @@ public class StaticEnemyAI:MonoBehaviour {
 	    int stopMiniTankFireing = 0;
 	    int countBullets = 0;
 	    bool isMachineFire = false;
-	    public PlayerRotation SPlayerRotation;
+	    public PlayerFire SPlayerRotation;
 	    public AnimationClip walkAnim;
 		public AnimationClip runAnim;
 		public AnimationClip pointingGunAnim;
@@ -140,7 +140,7 @@ public virtual void Update () {
 	   }
 	else
 		rigidbody.constraints=RigidbodyConstraints.FreezeAll;
-		if(!SPlayerRotation.isPause&&Vector3.Distance(player.position,this.transform.position)<attackDist&&PlayerProperties.playerHealth>0)
+		if(!PlayerFire.isPause&&Vector3.Distance(player.position,this.transform.position)<attackDist&&PlayerProperties.playerHealth>0)
 		{
 		}
 }

@@ -51,7 +51,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	private bool isMachineFire;
 
-	public PlayerRotation SPlayerRotation;
+	public PlayerFire SPlayerRotation;
 
 	public AudioClip zombieFootStep;
 
