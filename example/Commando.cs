@@ -96,7 +96,7 @@ public static class Commando
 		mc.recommendedWeapon = new GameObject[9];
 		for (int i = 0; i < 9; i++)
 		{
-			mc.recommendedWeapon[i] = Label("RecommendedWeapon" + i, mc.MissionPanel, "RECOMMENDED " + shopNames[Math.Min(i, 5)], false).gameObject;
+			mc.recommendedWeapon[i] = Ui("RecommendedWeapon" + i, mc.MissionPanel, false);
 		}
 		mc.startMissionBtn = Ui("StartMissionBtn", mc.MissionPanel, false);
 		Ui("BackBtn", mc.MissionPanel);

@@ -123,8 +123,8 @@ public class MenuController : MonoBehaviour
 		if (PlayerPrefs.GetInt("Mission2ActivationStatus") == 1)
 		{
 			// missionBtns index n-1 holds Mission n, and the unlocked sprite index is n-2, so
-			// missionBtns needs at least five entries and missionBtnsUnlockedSprites at least
-			// four.
+			// missionBtns needs at least six entries and missionBtnsUnlockedSprites at least
+			// five.
 			this.missionBtns[1].transform.FindChild("LockBtnM2").gameObject.SetActive(false);
 			this.missionBtns[1].GetComponent<Image>().sprite = this.missionBtnsUnlockedSprites[0];
 		}
@@ -145,6 +145,8 @@ public class MenuController : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("Mission6ActivationStatus") == 1)
 		{
+			this.missionBtns[5].transform.FindChild("LockBtnM6").gameObject.SetActive(false);
+			this.missionBtns[5].GetComponent<Image>().sprite = this.missionBtnsUnlockedSprites[4];
 		}
 		// A missing key reads as 0, so on the first run sound and music default to on before the
 		// checks below read them.
@@ -184,8 +186,8 @@ public class MenuController : MonoBehaviour
 			base.audio.Stop();
 		}
 		// When returning for the next mission, CurrentLevel moves up by one and that mission is
-		// preselected. Only levels 2 to 4 have a preselect call, so from 4 onward the mission
-		// panel opens with nothing selected.
+		// preselected. Levels 2 to 6 have a preselect call; after the last mission the panel
+		// opens with nothing selected.
 		if (GamePlayManager.isNextMission)
 		{
 			this.MissionPanel.SetActive(true);
@@ -202,6 +204,14 @@ public class MenuController : MonoBehaviour
 			else if (MenuController.CurrentLevel == 4)
 			{
 				this.OnMission4BtnClick();
+			}
+			else if (MenuController.CurrentLevel == 5)
+			{
+				this.OnMission5BtnClick();
+			}
+			else if (MenuController.CurrentLevel == 6)
+			{
+				this.OnMission6BtnClick();
 			}
 		}
 		else if (!GamePlayManager.isShop)
@@ -468,11 +478,18 @@ public class MenuController : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Asks the store for the remove-ads purchase; only a paid answer saves RemoveAds.
+	/// </summary>
 	public void onRemoveADSBtnClick()
 	{
 		if (PlayerPrefs.GetInt("soundstatus") == 1)
 		{
 			base.audio.PlayOneShot(this.btnClickSound, 2f);
+		}
+		if (InAppBilling.Purchase("remove_ads"))
+		{
+			PlayerPrefs.SetInt("RemoveAds", 1);
 		}
 	}
 
@@ -880,8 +897,14 @@ public class MenuController : MonoBehaviour
 				this.recommendedWeapon[i].SetActive(false);
 			}
 		}
-		// Missions 6 and 7 never show the start button, whatever is saved.
-		this.startMissionBtn.SetActive(false);
+		if (PlayerPrefs.GetInt("Mission6ActivationStatus") == 1)
+		{
+			this.startMissionBtn.SetActive(true);
+		}
+		else
+		{
+			this.startMissionBtn.SetActive(false);
+		}
 		if (PlayerPrefs.GetInt("soundstatus") == 1)
 		{
 			base.audio.PlayOneShot(this.btnClickSound, 2f);

@@ -581,13 +581,12 @@ public class PlayerFire : MonoBehaviour
             if (chartAds == false)
                 chartAds = true;
             PlayerPrefs.SetInt("AdBlock", 1);
-			// This block runs on every OnGUI pass while the player is dead. A new best is the
-			// stored best plus this run's score: 50 over a stored 30 gives 80. After that
-			// bestScore is above score, so later passes take the else branch and the sum is added
-			// only once.
+			// This block runs on every OnGUI pass while the player is dead. A best score is the
+			// higher of the stored best and this run's score: 50 over a stored 30 gives 50. After
+			// that bestScore equals score, so later passes take the else branch.
 			if(score > bestScore)
 			{
-                bestScore = score + PlayerPrefs.GetInt("bestScore"); ;
+                bestScore = score;
 				PlayerPrefs.SetInt("bestScore", bestScore);
 				PlayerPrefs.Save();
 			}

@@ -490,8 +490,8 @@ namespace UnityEngine
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.AppendLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName + ", time " + Time.time.ToString("0.00") + ", timeScale " + Time.timeScale);
-			// Root clones of one prefab are printed once, with their count.
-			foreach (IGrouping<string, GameObject> roots in objects.Where(g => (object)g.transform.parent == null && g.activeInHierarchy).GroupBy(g => g.name.EndsWith("(Clone)") ? g.name : g.GetHashCode().ToString()))
+			// Roots of one name, such as clones of one prefab, are printed once, with their count.
+			foreach (IGrouping<string, GameObject> roots in objects.Where(g => (object)g.transform.parent == null && g.activeInHierarchy).GroupBy(g => g.name))
 			{
 				int at = sb.Length;
 				Print(roots.First(), 1, sb);
@@ -506,6 +506,11 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
+		static string Name(Color c)
+		{
+			return c.Equals(Color.red) ? " (red)" : c.Equals(Color.green) ? " (green)" : c.Equals(Color.white) ? " (white)" : " (" + c.r + ", " + c.g + ", " + c.b + ")";
+		}
+
 		static void Print(GameObject g, int depth, StringBuilder sb)
 		{
 			if (!g.activeInHierarchy)
@@ -517,11 +522,15 @@ namespace UnityEngine
 			{
 				if (c is Text text)
 				{
-					sb.Append(" \"" + text.text + "\"");
+					sb.Append(" \"" + text.text + "\"" + (text.color.Equals(Color.white) ? "" : Name(text.color)));
 				}
 				else if (c is GUIText guiText)
 				{
 					sb.Append(" \"" + guiText.text + "\"");
+				}
+				else if (c is GUITexture texture)
+				{
+					sb.Append(Name(texture.color));
 				}
 				else if (c is Slider slider)
 				{
@@ -530,6 +539,10 @@ namespace UnityEngine
 				else if (c is Button button && !button.interactable)
 				{
 					sb.Append(" (not interactable)");
+				}
+				else if (c is AudioSource source && (source.isPlaying || source.mute))
+				{
+					sb.Append(source.mute ? " (muted)" : " (playing " + source.clip.name + ")");
 				}
 				else if (c is Image image && image.sprite != null)
 				{
