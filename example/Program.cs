@@ -107,15 +107,24 @@ public static class Program
 		return new[] { typeof(MenuController).Assembly, typeof(GameObject).Assembly }.SelectMany(a => a.GetTypes()).First(t => t.Name == typeName);
 	}
 
-	// What a UI button's wired click, or an outside script's message, does; a frame follows.
+	// What a UI button's wired click, or an outside script's message, does, in the next frame.
 	static void Click(string path, string arg)
 	{
 		Type type = Target(path, out string objectName, out string member);
 		Component c = Host.Find(type, objectName) ?? throw new ArgumentException("no " + type.Name + " in the scene");
-		MethodInfo m = type.GetMethod(member, BindingFlags.Public | BindingFlags.Instance);
+		MethodInfo m = type.GetMethod(member, BindingFlags.Public | BindingFlags.Instance) ?? throw new ArgumentException("no public " + type.Name + "." + member);
 		object[] args = m.GetParameters().Select(p => (object)int.Parse(arg)).ToArray();
-		m.Invoke(c, args);
-		Host.Frame();
+		Host.Frame(() =>
+		{
+			try
+			{
+				m.Invoke(c, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				Host.Fault(type.Name + "." + member, e.InnerException);
+			}
+		});
 	}
 
 	static void Set(string path, string value)

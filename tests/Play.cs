@@ -37,7 +37,12 @@ public static class Play
 	// Types commands as a user does; gives what the last one printed.
 	public static string Type(params string[] commands)
 	{
-		return commands.Select(Program.Command).Last();
+		string printed = null;
+		foreach (string command in commands)
+		{
+			printed = Program.Command(command);
+		}
+		return printed;
 	}
 
 	public static GameObject Object(string name)

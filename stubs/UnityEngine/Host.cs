@@ -155,6 +155,12 @@ namespace UnityEngine
 		// pending destroys and a pending scene load.
 		public static void Frame()
 		{
+			Frame(null);
+		}
+
+		// A frame with the host's input event (a UI button's click) handled after the Starts.
+		public static void Frame(Action input)
+		{
 			frame++;
 			Time.Advance(FrameTime);
 			foreach (Rigidbody r in Components<Rigidbody>())
@@ -172,6 +178,7 @@ namespace UnityEngine
 					Send(b, "Start");
 				}
 			}
+			input?.Invoke();
 			foreach (MonoBehaviour b in Components<MonoBehaviour>())
 			{
 				if (b.started && Runs(b))
@@ -426,7 +433,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Fault(string where, Exception e)
+		public static void Fault(string where, Exception e)
 		{
 			string at = (e.StackTrace ?? string.Empty).Split('\n')[0].Trim();
 			Report("exception in " + where + ": " + e.GetType().Name + ": " + e.Message + " " + at);
