@@ -189,6 +189,7 @@ public class CommandoMenuTests
 		Assert.True(Object("RemoveAdsBtn").GetComponent<Button>().interactable);
 		Host.Events.Clear();
 		Host.LoadScene(1);
+		Type("wait 0.1");
 		Assert.Contains("ad ShowBannerAtTop", Host.Events);
 	}
 
