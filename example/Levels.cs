@@ -191,6 +191,7 @@ public static class Levels
 	static GameObject Enemy(string name, string tag, float z, GameObject group, AnimationClip attack)
 	{
 		GameObject e = At(Obj(name, group, true, tag), 0f, 0f, z);
+		e.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		e.AddComponent<CapsuleCollider>();
 		e.AddComponent<Rigidbody>();
 		Sound(e, "EnemyGun", 0.3f);

@@ -40,7 +40,9 @@ public static class Program
 			Console.WriteLine("> " + e);
 			quit |= e == "quit";
 		};
+		// The first frame is drawn before the player can type.
 		Host.LoadScene(start);
+		Host.Frame();
 		string line;
 		while (!quit && (line = Console.ReadLine()) != null)
 		{
