@@ -188,55 +188,49 @@ public static class Levels
 		sound.completeDialogue = gui.missionCompleted;
 	}
 
-	static GameObject Enemy(string name, string tag, float z, GameObject group, AnimationClip attack)
+	static GameObject Enemy(string name, string tag, float z, GameObject group)
 	{
 		GameObject e = At(Obj(name, group, true, tag), 0f, 0f, z);
 		e.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
 		e.AddComponent<CapsuleCollider>();
 		e.AddComponent<Rigidbody>();
 		Sound(e, "EnemyGun", 0.3f);
-		Clips(e, AnimClip("Run", 1f, WrapMode.Loop), attack, AnimClip("IDLE", 1f), AnimClip("Daying_on_belt", 2f), AnimClip("MG_Die_on_belt", 2f));
+		Clips(e, AnimClip("Run", 1f, WrapMode.Loop), AnimClip("Attack", 1f, WrapMode.Loop), AnimClip("IDLE", 1f), AnimClip("Daying_on_belt", 2f), AnimClip("MG_Die_on_belt", 2f));
 		return e;
 	}
 
 	// A soldier: wakes within 35, runs at the player and fires within its attack distance.
 	static void Soldier(string name, string tag, float z, GameObject group)
 	{
-		AnimationClip attack = AnimClip("Attack", 1f, WrapMode.Loop);
-		GameObject e = Enemy(name, tag, z, group, attack);
-		StaticEnemyAI ai = e.AddComponent<StaticEnemyAI>();
-		ai.model = ai.enemyForDist = e.transform;
-		ai.playerForDist = player.transform;
-		ai.runAnim = AnimClip("Run", 1f);
-		ai.idleAnim = AnimClip("IDLE", 1f);
-		ai.attackAnim = attack;
-		ai.damageGO = Ui(name + "Damage", hud, false);
-		ai.bullet = bullet.transform;
-		ai.bulletPosition = ai.flamePos = Obj("Muzzle", e).transform;
-		ai.flame = flame;
-		ai.zombieAttack1 = Clip("Attack1");
-		ai.zombieAttack2 = Clip("Attack2");
-		ai.playerHit1 = Clip("PlayerHit");
+		Arm(Enemy(name, tag, z, group).AddComponent<StaticEnemyAI>(), name);
 	}
 
 	// A gun post: wakes within 40, idles out of reach and fires in reach.
 	static void GunPost(GameObject group)
 	{
-		AnimationClip attack = AnimClip("Attack", 1f, WrapMode.Loop);
-		GameObject e = Enemy("GunPost", "StaticEnemyGun", 25f, group, attack);
-		StaticEnemyAI1 ai = e.AddComponent<StaticEnemyAI1>();
-		ai.model = ai.enemyForDist = e.transform;
-		ai.playerForDist = player.transform;
+		StaticEnemyAI1 ai = Enemy("GunPost", "StaticEnemyGun", 25f, group).AddComponent<StaticEnemyAI1>();
 		ai.attackDist = 20f;
-		ai.runAnim = AnimClip("Run", 1f);
+		Arm(ai, "GunPost");
+	}
+
+	// The two enemy scripts name their fields alike, so one wiring serves either.
+	static void Arm(dynamic ai, string name)
+	{
+		Transform e = ((Component)ai).transform;
+		ai.model = e;
+		ai.enemyForDist = e;
+		ai.playerForDist = player.transform;
+		ai.runAnim = AnimClip("Run", 1f, WrapMode.Loop);
 		ai.idleAnim = AnimClip("IDLE", 1f);
-		ai.attackAnim = attack;
-		ai.damageGO = Ui("GunPostDamage", hud, false);
+		ai.attackAnim = AnimClip("Attack", 1f, WrapMode.Loop);
+		ai.damageGO = Ui(name + "Damage", hud, false);
 		ai.bullet = bullet.transform;
-		ai.bulletPosition = ai.flamePos = Obj("Muzzle", e).transform;
+		ai.bulletPosition = Obj("Muzzle", e.gameObject).transform;
+		ai.flamePos = ai.bulletPosition;
 		ai.flame = flame;
 		ai.zombieAttack1 = Clip("Attack1");
 		ai.zombieAttack2 = Clip("Attack2");
+		ai.playerHit1 = Clip("PlayerHit");
 	}
 
 	static GameObject Tank(int k, float z)

@@ -391,19 +391,9 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
-		}
-
 		public int childCount
 		{
 			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
 		}
 
 		public int GetSiblingIndex()
