@@ -48,7 +48,11 @@ public class CommandoMissionTests
 	public void PauseStopsTimeAsksForAdsOnceAndResumeRestores()
 	{
 		Mission(1);
-		Type("wait 2.1", "click GamePlayManager.onPauseBtnClick");
+		// A resume in the next frame, by the button and by Escape, cancels the pending freeze.
+		Type("wait 2.1", "click GamePlayManager.onPauseBtnClick", "click GamePlayManager.onResumeBtnClick", "key Escape", "key Escape", "wait 1");
+		Assert.True(Shown("MainPanel") && Time.timeScale == 1f && Time.time > 3f && Shown("EnemyWave1"));
+		Host.Events.Clear();
+		Type("click GamePlayManager.onPauseBtnClick");
 		Assert.True(Shown("PausePanel") && !Shown("MainPanel") && Time.timeScale == 1f);
 		Type("wait 0.3");
 		Assert.Equal(0f, Time.timeScale);
@@ -157,7 +161,7 @@ public class CommandoMissionTests
 		Type("click GamePlayManager.onSinpperGunbtnClick", "click GamePlayManager.onPurchasePopUpBuyBtnClick");
 		Assert.Equal("SUCCESSFULL", Text("PurchasingTextMessage"));
 		Assert.Equal(1000, PlayerPrefs.GetInt("totalCoins"));
-		Type("click GamePlayManager.OnselectBtnClick");
+		Type("set M4/WeaponBehavior.haveWeapon True", "click GamePlayManager.OnselectBtnClick");
 		Assert.True(!Shown("StorePanel") && !InputControl.lockControls);
 		Assert.Equal(8, Host.Find<PlayerWeapons>().currentWeapon);
 		Assert.Equal(new[] { "M1911", "SnipperGun" }, new[] { "M4", "ShotGun", "MP5", "AK47", "SnipperGun", "M1911" }.Where(w => Slot(w).haveWeapon).OrderBy(w => w));

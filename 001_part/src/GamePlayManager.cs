@@ -480,9 +480,9 @@ public class GamePlayManager : MonoBehaviour
 			}
 			
 			else if (Input.GetKeyDown (KeyCode.Escape) && isGamePause && !storePanel.activeInHierarchy && !isStartUpPause) {
-				// timeScale is restored first because Invoke counts scaled time. The 0.21 s call
-				// runs after the pending 0.2 s freeze from a quick pause-resume, so the game does
-				// not stay frozen.
+				// A quick pause-resume cancels the pending 0.2 s freeze, so the game does not stay
+				// frozen; timeScale is restored at once.
+				CancelInvoke ("timescale");
 				Time.timeScale =  1;
 				Invoke ("timescale1",0.21f);
 				pausePanel.SetActive (false);
@@ -1297,11 +1297,12 @@ public class GamePlayManager : MonoBehaviour
 
 
 	/// <summary>
-	/// Same restore order as the Escape resume. timeScale goes to 1 before the 0.21 s Invoke so the
-	/// call can fire and override a pending freeze.
+	/// Same as the Escape resume: a pending freeze from a quick pause is cancelled and timeScale
+	/// goes back to 1.
 	/// </summary>
 	public void onResumeBtnClick()
 	{
+		CancelInvoke ("timescale");
 		Time.timeScale =  1;
 		Invoke ("timescale1", 0.21f);
 		pausePanel.SetActive (false);

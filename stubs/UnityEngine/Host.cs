@@ -491,12 +491,12 @@ namespace UnityEngine
 			return () => true;
 		}
 
-		// The printed screen: the scene, each active object with its text or value, the last
-		// frame's GUI calls, and the saved prefs.
+		// The printed screen: the scene, the clock and the listener's volume, each active object
+		// with its text, value or Animator flags, the last frame's GUI calls, and the saved prefs.
 		public static string Show()
 		{
 			StringBuilder sb = new StringBuilder();
-			sb.AppendLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName + ", time " + Time.time.ToString("0.00") + ", timeScale " + Time.timeScale);
+			sb.AppendLine("scene " + Application.loadedLevel + " " + Application.loadedLevelName + ", time " + Time.time.ToString("0.00") + ", timeScale " + Time.timeScale + ", listener volume " + AudioListener.volume);
 			// Roots of one name, such as clones of one prefab, are printed once, with their count.
 			foreach (IGrouping<string, GameObject> roots in objects.Where(g => (object)g.transform.parent == null && g.activeInHierarchy).GroupBy(g => g.name))
 			{
@@ -554,6 +554,10 @@ namespace UnityEngine
 				else if (c is Image image && image.sprite != null)
 				{
 					sb.Append(" [" + image.sprite.name + "]");
+				}
+				else if (c is Animator animator && animator.bools.Count > 0)
+				{
+					sb.Append(" {" + string.Join(", ", animator.bools.Select(b => b.Key + "=" + b.Value)) + "}");
 				}
 			}
 			sb.AppendLine();

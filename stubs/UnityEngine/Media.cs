@@ -128,7 +128,7 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
 
 		internal override void Cloned()
 		{

@@ -26,6 +26,11 @@ namespace UnityEngine
 			Host.invokes.Add(new Host.Invocation { target = this, method = methodName, due = Time.time + time, repeat = repeatRate });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Host.invokes.RemoveAll(i => (object)i.target == this && i.method == methodName);
+		}
+
 		public Coroutine StartCoroutine(string methodName)
 		{
 			return StartCoroutine((IEnumerator)Host.Call(this, methodName));
