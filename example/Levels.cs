@@ -93,7 +93,7 @@ public static class Levels
 		pf.ComputerMissionText = Obj("MissionText").AddComponent<GUIText>();
 		pf.ComputerMissionText.text = "CLEAR THE AREA";
 		pf.JoystickGameObj = Obj("Joystick");
-		pf.fpcScript = pf.JoystickGameObj.AddComponent<FirstPersonControl>();
+		pf.fpcScript = cam.AddComponent<FirstPersonControl>();
 		pf.JoystickBG = Ui("JoystickBG", hud);
 		pf.touchPad = Ui("TouchPad", hud);
 		pf.radarScript = Obj("Radar").AddComponent<RadarSystem>();
@@ -208,7 +208,7 @@ public static class Levels
 	// A gun post: wakes within 40, idles out of reach and fires in reach.
 	static void GunPost(GameObject group)
 	{
-		StaticEnemyAI1 ai = Enemy("GunPost", "StaticEnemyGun", 25f, group).AddComponent<StaticEnemyAI1>();
+		StaticEnemyAI1 ai = Enemy("GunPost", "StaticEnemyRifle", 25f, group).AddComponent<StaticEnemyAI1>();
 		ai.attackDist = 20f;
 		Arm(ai, "GunPost");
 	}

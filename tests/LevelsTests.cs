@@ -154,6 +154,17 @@ public class LevelsTests
 		Assert.True(Drawn("label \"0 / 0\""));
 	}
 
+	// The view kicks up at each shot and comes back down, so after a whole magazine and its
+	// reload the next shots still hit the pickup, the gun post and the sniper in line.
+	[Fact]
+	public void ALongBurstStillHitsWhatStandsInLine()
+	{
+		Level("Level_1");
+		Type("click Tank1/MiniTankAI.checkPlayerAlive 1", "hold 1180 560 4", "wait 4.5", "hold 1180 560 0.2", "wait 0.5", "hold 1180 560 0.2", "wait 0.5");
+		Assert.False(Object("HealthPickup").activeSelf);
+		Assert.True(Drawn("label \"Score : 40\""));
+	}
+
 	// enemyPower is one counter for every enemy: each kill puts it back, so the next enemy also
 	// dies at its first hit.
 	[Fact]
@@ -265,10 +276,7 @@ public class LevelsTests
 	public void GunPostIdlesOutOfReachAndFiresInReach()
 	{
 		Level("Level_1");
-		RemoveTanks();
-		Object("Level0").SetActive(false);
-		Object("Level1").SetActive(true);
-		Type("wait 0.1");
+		Type("click Tank1/MiniTankAI.checkPlayerAlive 1", "hold 1180 560 0.2", "wait 3.6");
 		int first = Bullets();
 		Type("wait 1");
 		Assert.True(Object("GunPost").GetComponent<Animation>().IsPlaying("IDLE"));
@@ -277,6 +285,13 @@ public class LevelsTests
 		Type("wait 3");
 		Assert.True(Object("GunPost").GetComponent<Animation>().IsPlaying("Attack") && Shown("GunPostDamage"));
 		Assert.InRange(Bullets() - first, 1, 2);
+		// Shot behind the pickup, it dies without firing again and its damage overlay goes.
+		Type("hold 1180 560 0.2");
+		Assert.True(Object("GunPost").GetComponent<Animation>().IsPlaying("Daying_on_belt"));
+		first = Bullets();
+		Type("wait 3");
+		Assert.Equal(first, Bullets());
+		Assert.False(Shown("GunPostDamage"));
 	}
 
 	[Fact]
@@ -288,10 +303,13 @@ public class LevelsTests
 		Object("Level0").SetActive(false);
 		Object("Level1").SetActive(true);
 		Object("Level1").transform.position = new Vector3(500f, 0f, 0f);
+		Object("Tank1").transform.position = new Vector3(30f, 0f, 60f);
 		Type("wait 0.1");
 		int first = Bullets();
 		Type("wait 5");
+		// Its back turns to the player: the yaw of a look from the player at the tank.
 		Assert.Equal(270f, Object("Tank1").transform.eulerAngles.x, 1);
+		Assert.Equal(26.57f, Object("Tank1").transform.eulerAngles.y, 1);
 		Assert.InRange(Bullets() - first, 9, 11);
 		Type("wait 3");
 		Assert.InRange(Bullets() - first, 11, 13);
@@ -363,7 +381,7 @@ public class LevelsTests
 		Assert.Equal(0f, AudioListener.volume);
 		PlayerPrefs.SetString("SoundOn", "True");
 		Type("click Gui_Manager.onPauseClick");
-		Assert.Equal(0f, AudioListener.volume);
+		Assert.EndsWith(", listener volume 0", Type("show").Split('\n')[0]);
 		Type("click Gui_Manager.onResumeClick");
 		Assert.Equal(1f, AudioListener.volume);
 	}

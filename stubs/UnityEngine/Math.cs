@@ -145,6 +145,11 @@ namespace UnityEngine
 			{
 				double sinX = Math.Max(-1.0, Math.Min(1.0, 2.0 * (w * x - y * z)));
 				double ex = Math.Asin(sinX);
+				// At x = ±90 yaw and roll turn about one axis: the engine gives all of it to y.
+				if (Math.Abs(sinX) > 0.99999)
+				{
+					return new Vector3(Degrees(ex), Degrees(2.0 * Math.Atan2(y, w)), 0f);
+				}
 				double ey = Math.Atan2(2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
 				double ez = Math.Atan2(2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
 				return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
