@@ -51,7 +51,7 @@ public class LevelsTests
 	{
 		Level("Menu");
 		Type("tap 1140 450");
-		Assert.True(Drawn("button level1") && Drawn("button locked (435"));
+		Assert.True(Drawn("button level1") && Drawn("button locked (461, 144"));
 		Type("tap 540 220", "tap 790 220", "wait 0.1");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Type("tap 50 50");
@@ -360,8 +360,8 @@ public class LevelsTests
 		{
 			GameObject.FindGameObjectsWithTag(tag).ToList().ForEach(UnityEngine.Object.Destroy);
 		}
-		Type("wait 4.1");
-		Assert.True(Shown("MissionCompleted"));
+		Type("wait 4.1", "key Escape");
+		Assert.True(Shown("MissionCompleted") && !Shown("PausedDialog"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Active_Level2"));
 		Level("Level_1");
 		GameObject.FindGameObjectsWithTag("PatrolEnemy").Concat(GameObject.FindGameObjectsWithTag("TankBody")).ToList().ForEach(UnityEngine.Object.Destroy);

@@ -1257,12 +1257,12 @@ public class GamePlayManager : MonoBehaviour
 		crossHair.SetActive (false);
 		isGamePause = true;
 		isGameRunningStatus = false;
+		audio.Pause ();
 		if (PlayerPrefs.GetInt("soundstatus") ==1)
 		{
 			audio.PlayOneShot(btnClickSound,2f);
 		}
 		
-		audio.Pause ();
 		reloadObject.GetComponent<Animator>().SetBool("ReloadActive",true);
 		shopBtn.GetComponent<Animator> ().SetBool ("shopbtnActive",false);
 		Invoke ("timescale", 0.2f);

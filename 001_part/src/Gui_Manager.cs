@@ -125,7 +125,7 @@ public class Gui_Manager : MonoBehaviour
 	{
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(!isPlayerDestroy)
+			if(!isPlayerDestroy && !isMissionComplete)
 			{
 				isEscape=!isEscape;
 				

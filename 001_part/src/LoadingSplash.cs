@@ -32,8 +32,10 @@ public class LoadingSplash : MonoBehaviour
 		{
 			if(loading.isDone)
 			{
-				// Covers loads started outside LoadNextLevel too; it destroys the object once the
-				// operation finishes.
+				// Runs before LoadNextLevel resumes from its wait, so it does that coroutine's
+				// finishing steps before it destroys the object.
+				Time.timeScale = 1;
+				hide_ad ();
 				DestroyImmediate (gameObject);
 			}//end of done
 		}//end of loading

@@ -560,10 +560,11 @@ public class MenuController : MonoBehaviour
 
 	/// <summary>
 	/// timeScale is set back to 1 and music restarts if it is enabled, as it may have stopped while
-	/// the quit panel was open.
+	/// the quit panel was open. isEscape is cleared, so the next Escape opens the quit panel again.
 	/// </summary>
 	public void onQuitNoBtnClick()
 	{
+		this.isEscape = false;
 		Time.timeScale = 1f;
 		this.QuitPanel.SetActive(false);
 		this.Menu_Panel.SetActive(true);

@@ -226,7 +226,7 @@ public class Menu : MonoBehaviour
 				
 				}
 			} else {
-				if( GUI.Button(new Rect(SW * 0.34f,SH * 0.2f,SH * 0.22f,SH * 0.22f), string.Empty,mySkin.customStyles[10])){
+				if( GUI.Button(new Rect(SW * 0.36f,SH * 0.2f,SH * 0.22f,SH * 0.22f), string.Empty,mySkin.customStyles[10])){
 				}
 				
 				

@@ -49,7 +49,7 @@ public class MiniTankAI : MonoBehaviour
 		// A time scale below 1 freezes this AI.
 		if (Time.timeScale >= 1) {
 			if (Vector3.Distance (player.position, transform.position) < attackDist && recieved!=true) {
-				if (isMachineFire && !audio.isPlaying && PlayerPrefs.GetString ("SoundOn") == "True") {
+				if (!isMachineFire && !audio.isPlaying && PlayerPrefs.GetString ("SoundOn") == "True") {
 					audio.clip = enemyAudio;
 					audio.Play ();
 					isMachineFire = true;

@@ -97,7 +97,7 @@ public class PlayButton : MonoBehaviour
 					GUI.DrawTexture(new Rect(SW * 0.25f, SH * 0.3f, SW * 0.5f, SH * 0.421f), texDialogue);
 					if(GUI.Button(new Rect(SW * 0.72f, SH * 0.255f, SH * 0.09f, SH * 0.09f), texCancel, mySkin.customStyles[5])) 
 						isSetting = false;
-					// The click plays only when turning music or sound on.
+					// The click plays only when turning sound on, or music on with sound on.
 					if (PlayerPrefs.GetString ("MusicOn") == "True") {
 						if(GUI.Button(new Rect(SW * 0.3f, SH * 0.48f, SH * 0.3f,SH * 0.1f ), musicOnText, mySkin.customStyles[5])) {
 							PlayerPrefs.SetString ("MusicOn", "False");
@@ -106,7 +106,9 @@ public class PlayButton : MonoBehaviour
 						
 					} else {
 						if(GUI.Button(new Rect(SW * 0.3f, SH * 0.48f, SH * 0.3f,SH * 0.1f ), musicOffText, mySkin.customStyles[5])) {
-							audio.PlayOneShot (buttonClick, 2.0f);
+							if (PlayerPrefs.GetString ("SoundOn") == "True") {
+								audio.PlayOneShot (buttonClick, 2.0f);
+							}
 							PlayerPrefs.SetString ("MusicOn", "True");
 							PlayerPrefs.Save ();
 						}

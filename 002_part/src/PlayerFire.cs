@@ -324,7 +324,7 @@ public class PlayerFire : MonoBehaviour
         // it. That call skips inactive children, so a level whose enemies are all inactive also
         // counts as cleared. The "finish" key is rewritten every frame, and the gun model is
         // hidden while paused, dead or cleared.
-        if (isPause || PlayerProperties.playerHealth < 0 || level[levelActive].GetComponentsInChildren(typeof(CapsuleCollider)).Length <= 0)
+        if (isPause || PlayerProperties.playerHealth <= 0 || level[levelActive].GetComponentsInChildren(typeof(CapsuleCollider)).Length <= 0)
         {
             PlayerPrefs.SetInt("finish", 1);
             gunHide.gameObject.SetActive(false);

@@ -185,7 +185,7 @@ public virtual void RunTowords()
 
 public virtual void Attack()
 {	
-	if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("hit1")){
+	if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("hit1")){
 	return;
 	}
 	// stopMiniTankFireing stays 0 until the first burst ends, so the enemy can fire from the
