@@ -139,7 +139,7 @@ public class GamePlayManager : MonoBehaviour
 		// The previous scene may have left timeScale at 0 after a pause or a mission-end dialog.
 		// Without this the new mission would start frozen.
 		Time.timeScale = 1;
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// enable all enemy audios
 		enable_E_Audios ();
         if (coinsBarText) {
@@ -175,35 +175,35 @@ public class GamePlayManager : MonoBehaviour
 		// and TotalNoOfEnemies stays 0.
 		if (MenuController.CurrentLevel == 1)
 		{
-			NoOfEnemiesKilled = 12;
-			TotalNoOfEnemies=12;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_1;
 		}
 		else if (MenuController.CurrentLevel == 2)
 		{
-			NoOfEnemiesKilled = 15;
-			TotalNoOfEnemies=15;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_2;
 		}
 		else if (MenuController.CurrentLevel == 3)
 		{
            
-			NoOfEnemiesKilled = 20;
-			TotalNoOfEnemies=20;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_3;
 		}
 		else if (MenuController.CurrentLevel == 4)
 		{
 		
-			NoOfEnemiesKilled = 25;
-			TotalNoOfEnemies=25;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_4;
 		}
 		else if (MenuController.CurrentLevel == 5)
 		{
-			NoOfEnemiesKilled = 30;
-			TotalNoOfEnemies=30;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_5;
 		}
 		else if (MenuController.CurrentLevel == 6)
 		{
-			NoOfEnemiesKilled = 35;
-			TotalNoOfEnemies=35;
+			NoOfEnemiesKilled = GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
+			TotalNoOfEnemies=GameConstants.TARGET_KILLS_MISSION_LEVEL_6;
 		}
 
 		// enable first enemy wave after some time 		

@@ -117,8 +117,8 @@ public class MenuController : MonoBehaviour
 	{
 		this.isEscape = false;
 		Time.timeScale = 1f;
-		// -1 keeps the screen from dimming while the menu is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		this.isSelectBtnPress = false;
 		if (PlayerPrefs.GetInt("Mission2ActivationStatus") == 1)
 		{

@@ -21,7 +21,7 @@ public class ScrollRectPos : MonoBehaviour
 		// 2 of 10 adds 0.2.
 		float value = scrollTransform.anchorMin.y - obj.anchoredPosition.y;
 		
-		value += (float)obj.transform.GetSiblingIndex() / (float)scroll.content.transform.childCount;
+		value += (float)obj.transform.GetSiblingIndex() / scroll.content.transform.childCount;
 		
 		// The divisors for each level are tuned by hand. Any other level leaves the value
 		// undivided, which the clamp then keeps in 0..1.

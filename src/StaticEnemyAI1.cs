@@ -132,7 +132,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 	public virtual void Update()
 	{
 		// Any time scale below 1 counts as paused, so slow motion also skips the whole update.
-		if (!((double)Time.timeScale < 1.0))
+		if (!(Time.timeScale < 1f))
 		{
 			if (SniperEnemyAI.enemiesStop)
 			{
@@ -158,7 +158,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 				// Wake-up range is measured from enemyForDist, not from this transform, against
 				// the shared static activationDistance of 40 units. Beyond it the body is fully
 				// frozen.
-				if (!(Vector3.Distance(player.position, enemyForDist.position) > (float)enemyActivationDistance))
+				if (!(Vector3.Distance(player.position, enemyForDist.position) > enemyActivationDistance))
 				{
 					GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionY;
 					if (!model.GetComponent<Animation>().IsPlaying("Daying_on_belt") || !model.GetComponent<Animation>().IsPlaying("Daying_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back") || !model.GetComponent<Animation>().IsPlaying("MG_Die_on_back"))
@@ -218,7 +218,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 		}
 		// stopMiniTankFireing holds whole seconds. After a burst at Time.time 12.7 it is 15, so
 		// firing resumes after 2.3 s rather than 3 s.
-		if (Time.time > (float)stopMiniTankFireing)
+		if (Time.time > stopMiniTankFireing)
 		{
 			// Invoke finds methods by name, so renaming BulletFire, Spark or ZombieHitPlayer
 			// silently stops them.
