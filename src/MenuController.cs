@@ -98,10 +98,8 @@ public class MenuController : MonoBehaviour
 	/// </summary>
 	private void play_robo_sounds(bool status)
 	{
-		AudioSource[] array = this.Audio_sources;
-		for (int i = 0; i < array.Length; i++)
+		foreach (AudioSource audioSource in this.Audio_sources)
 		{
-			AudioSource audioSource = array[i];
 			if (audioSource)
 			{
 				audioSource.mute = status;

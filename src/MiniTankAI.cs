@@ -92,7 +92,7 @@ public class MiniTankAI : MonoBehaviour
 					damageGO.SetActive (false);
 				}
 			}
-			GameObject bulInst = Instantiate (bullet, bulletPosition.position, bulletPosition.rotation) as GameObject;
+			Instantiate (bullet, bulletPosition.position, bulletPosition.rotation);
 			audio.Play ();
 			nextFire = Time.time + fireRate;
 			countBullets++;

@@ -1209,10 +1209,8 @@ public class PlayerFire : MonoBehaviour
     }
     public virtual void BuildingFire()
     {
-        GameObject prefabSmoke;
-        prefabSmoke = (GameObject)Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-        GameObject prefabFire;
-        prefabFire = (GameObject)Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+        Instantiate(prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
     }
     public virtual void ActivateNextZombiesCollection()
     {

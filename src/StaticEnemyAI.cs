@@ -291,7 +291,7 @@ public virtual void BulletFire(){
 	  	Invoke("Spark",0f);
 	  	
 	  	isMachineFire=true;
-		GameObject bullet = Instantiate(this.bullet, bulletPosition.position, bulletPosition.rotation) as GameObject;
+		Instantiate(bullet, bulletPosition.position, bulletPosition.rotation);
 		playSound();
 		nextFire = Time.time + fireRate;
 		countBullets+=1;
