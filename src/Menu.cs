@@ -189,11 +189,11 @@ public class Menu : MonoBehaviour
 				if (PlayerPrefs.GetString ("SoundOn") == "True") {
 					audio.PlayOneShot (buttonClick, 2.0f);}
 				PlayerFire.level_menu=false;
-				// The activity indicator starts before the scene load. abc keeps the chosen level
-				// number (1–3) in a static that survives the load, while the scene index is that
-				// number plus one.
+				// The activity indicator starts before the scene load. currentLevel keeps the chosen
+				// level number (1–3) in a static that survives the load, while the scene index is
+				// that number plus one.
 				StartCoroutine(Load());
-				abc = 1;
+				currentLevel = 1;
 				Application.LoadLevel(2);
 
 			}
@@ -221,7 +221,7 @@ public class Menu : MonoBehaviour
 					}
 					PlayerFire.level_menu = false;
 					StartCoroutine (Load ());
-					abc = 2;
+					currentLevel = 2;
 					Application.LoadLevel (3);
 				
 				}
@@ -240,7 +240,7 @@ public class Menu : MonoBehaviour
 					}
 					PlayerFire.level_menu=false;
 					StartCoroutine(Load());
-					abc = 3;
+					currentLevel = 3;
 					Application.LoadLevel(4);
 				
 						}
@@ -305,7 +305,7 @@ public class Menu : MonoBehaviour
 	/// <summary>
 	/// Level number chosen from the grid, set just before the scene loads.
 	/// </summary>
-	public static int abc = 0;
+	public static int currentLevel = 0;
 
 
 

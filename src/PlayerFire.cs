@@ -503,9 +503,10 @@ public class PlayerFire : MonoBehaviour
             print("" + PlayerPrefs.GetInt("Active_Levell"));
 
             // The completion screen and its buttons depend on the stored "Active_Levell" and
-            // "Active_Level2" keys together with Menu.abc. Each Next button advances both before
-            // loading the next scene. The kill targets in DrawGamePlayGUI use the same conditions.
-            if (PlayerPrefs.GetInt("Active_Levell") < 1 || Menu.abc == 1)
+            // "Active_Level2" keys together with Menu.currentLevel. Each Next button advances both
+            // before loading the next scene. The kill targets in DrawGamePlayGUI use the same
+            // conditions.
+            if (PlayerPrefs.GetInt("Active_Levell") < 1 || Menu.currentLevel == 1)
             {
                 LevelDisable = true;
                 GUI.DrawTexture(new Rect((SW - SW * 0.8f) / 1.4f, SH * 0.17f, SW * 0.7f, SH * 0.6421f), NextLevel);
@@ -527,7 +528,7 @@ public class PlayerFire : MonoBehaviour
                     // These must be set before LoadLevel, so the next scene's screen and targets
                     // read stage two.
                     PlayerPrefs.SetInt("Active_Levell", 1);
-                    Menu.abc = 2;
+                    Menu.currentLevel = 2;
                     PlayerPrefs.SetInt("AdBlock", 0);
                     StartCoroutine(Load());
                     LevelDisable = false;
@@ -535,7 +536,7 @@ public class PlayerFire : MonoBehaviour
 
                 }
             }
-            if (PlayerPrefs.GetInt("Active_Levell") == 1 && Menu.abc == 2)
+            if (PlayerPrefs.GetInt("Active_Levell") == 1 && Menu.currentLevel == 2)
             {
                 GUI.DrawTexture(new Rect((SW - SW * 0.8f) / 1.4f, SH * 0.17f, SW * 0.7f, SH * 0.6421f), NextLevel);
                 if (GUI.Button(new Rect((SW / 2 - SH * 0.3f) / 1.2f, (SH - SH * 0.18f) / 1.5f, SH * 0.2f, SH * 0.2f), string.Empty, guiSkin.customStyles[1]))
@@ -553,7 +554,7 @@ public class PlayerFire : MonoBehaviour
                     if (PlayerPrefs.GetString("SoundOn") == "True")
                         audio.PlayOneShot(buttonClick, 2.0f);
                     PlayerPrefs.SetInt("Active_Level2", 2);
-                    Menu.abc = 3;
+                    Menu.currentLevel = 3;
                     PlayerPrefs.SetInt("AdBlock", 0);
                     StartCoroutine(Load());
                     LevelDisable = false;
@@ -564,7 +565,7 @@ public class PlayerFire : MonoBehaviour
             // zombieActive stops OnGUI, which runs several times per frame, from queuing more than
             // one Invoke. ActivateNextZombiesCollection clears the flag after 10 s, so while this
             // condition holds it is queued again every 10 s or so.
-            if (PlayerPrefs.GetInt("Active_Level2") == 2 && Menu.abc == 3 && zombieActive != true)
+            if (PlayerPrefs.GetInt("Active_Level2") == 2 && Menu.currentLevel == 3 && zombieActive != true)
             {
                 Invoke("ActivateNextZombiesCollection", 10);
                 zombieActive = true;
@@ -747,18 +748,18 @@ public class PlayerFire : MonoBehaviour
             isSnipper = false;
         }
 
-        if (PlayerPrefs.GetInt("Active_Level2") == 2 && Menu.abc == 3)
+        if (PlayerPrefs.GetInt("Active_Level2") == 2 && Menu.currentLevel == 3)
         {
             GUI.Label(new Rect(SH * 0.03f, SH * 0.31f, SH * 0.2f, SH * 0.2f), "Enemies : " + kill_Enemies + "/40", guiSkin.customStyles[5]);
             GUI.Label(new Rect(SH * 0.03f, SH * 0.26f, SH * 0.2f, SH * 0.2f), "Tank : " + Destroy_tanks2 + "/9", guiSkin.customStyles[5]);
         }
-        if (PlayerPrefs.GetInt("Active_Levell") < 1 || Menu.abc == 1)
+        if (PlayerPrefs.GetInt("Active_Levell") < 1 || Menu.currentLevel == 1)
         {
             GUI.Label(new Rect(SH * 0.03f, SH * 0.31f, SH * 0.2f, SH * 0.2f), "Enemies : " + kill_Enemies + "/11", guiSkin.customStyles[5]);
             GUI.Label(new Rect(SH * 0.03f, SH * 0.26f, SH * 0.2f, SH * 0.2f), "Tank : " + Destroy_tanks + "/3", guiSkin.customStyles[5]);
 
         }
-        if (PlayerPrefs.GetInt("Active_Levell") == 1 && Menu.abc == 2)
+        if (PlayerPrefs.GetInt("Active_Levell") == 1 && Menu.currentLevel == 2)
         {
             GUI.Label(new Rect(SH * 0.03f, SH * 0.31f, SH * 0.2f, SH * 0.2f), "Enemies : " + kill_Enemies + "/16", guiSkin.customStyles[5]);
             GUI.Label(new Rect(SH * 0.03f, SH * 0.26f, SH * 0.2f, SH * 0.2f), "Tank : " + Destroy_tanks + "/3", guiSkin.customStyles[5]);

@@ -60,7 +60,7 @@ public class LevelsTests
 		Assert.True(Drawn("button play") && !Drawn("texQuit"));
 		Type("tap 1140 450", "tap 250 220", "wait 0.1");
 		Assert.Equal("Level_1", Application.loadedLevelName);
-		Assert.Equal(1, Menu.abc);
+		Assert.Equal(1, Menu.currentLevel);
 		for (int n = 2; n <= 3; n++)
 		{
 			Level("Menu");
@@ -68,7 +68,7 @@ public class LevelsTests
 			PlayerPrefs.SetInt("Active_Level2", n == 3 ? 2 : 1);
 			Type("tap 1140 450", n == 2 ? "tap 540 220" : "tap 790 220", "wait 0.1");
 			Assert.Equal("Level_" + n, Application.loadedLevelName);
-			Assert.Equal(n, Menu.abc);
+			Assert.Equal(n, Menu.currentLevel);
 		}
 	}
 
@@ -213,7 +213,7 @@ public class LevelsTests
 		Type("hold 1180 560 0.2", "wait 3.6", "hold 1180 560 0.5", "wait 3.6", "tap 860 460", "wait 0.1");
 		Assert.Equal("Level_2", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("Active_Levell"));
-		Assert.Equal(2, Menu.abc);
+		Assert.Equal(2, Menu.currentLevel);
 	}
 
 	[Fact]
