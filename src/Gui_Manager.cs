@@ -82,9 +82,9 @@ public class Gui_Manager : MonoBehaviour
 	void Awake()
 	{	
 		thisWeapon=1;
-		addsCallOnce=1;
-		callMeOnce=1;
-		callMeOnce2=1;
+		failedCallOnce=1;
+		completeCallOnce=1;
+		enemyCheckCallOnce=1;
 	}
 	// Use this for initialization
 	void Start()
@@ -171,8 +171,8 @@ public class Gui_Manager : MonoBehaviour
 		{
 			isEscape=false;
 			
-			// addsCallOnce goes 1 to 2 so the failed screen is set up only once per scene.
-			if(addsCallOnce==1)
+			// failedCallOnce goes 1 to 2 so the failed screen is set up only once per scene.
+			if(failedCallOnce==1)
 			{
 				onWeaponSwitching(0);
 				missionfailed.SetActive(true);
@@ -183,7 +183,7 @@ public class Gui_Manager : MonoBehaviour
 				weapons.SetActive(false);
 				
 				Invoke("adsAppear",0.1f);
-				addsCallOnce=2;
+				failedCallOnce=2;
 			}
 		}//end of if is palyer destroy
 		
@@ -192,8 +192,8 @@ public class Gui_Manager : MonoBehaviour
 		{	
 			isEscape=false;
 			
-			// callMeOnce stops the complete screen from being rebuilt every frame.
-			if(callMeOnce==1)
+			// completeCallOnce stops the complete screen from being rebuilt every frame.
+			if(completeCallOnce==1)
 			{
 				onWeaponSwitching(0);
 				missionCompleted.SetActive(true);
@@ -204,16 +204,16 @@ public class Gui_Manager : MonoBehaviour
 				weapons.SetActive(false);
 
 				Invoke("appearLead",0.01f);
-				callMeOnce=2;
+				completeCallOnce=2;
 			}
 		}//end of iff mission is complete
 		else
 		{
-			// callMeOnce2 lets only one checkEnemyAlive run at a time; the coroutine sets it back
-			// to 1 after its wait, which gives a check about every 4 seconds.
-			if(callMeOnce2==1)
+			// enemyCheckCallOnce lets only one checkEnemyAlive run at a time; the coroutine sets it
+			// back to 1 after its wait, which gives a check about every 4 seconds.
+			if(enemyCheckCallOnce==1)
 			{
-				callMeOnce2=2;
+				enemyCheckCallOnce=2;
 			StartCoroutine("checkEnemyAlive");			
 			}
 		}//end of mission complete
@@ -498,14 +498,14 @@ public class Gui_Manager : MonoBehaviour
 	public IEnumerator checkEnemyAlive()
 	{
 		yield return new WaitForSeconds(4);
-		callMeOnce2=1;
+		enemyCheckCallOnce=1;
 		if(Application.loadedLevelName=="Level_1")
 		{
-			GameObject[] enes=GameObject.FindGameObjectsWithTag("PatrolEnemy");
-			GameObject[] tenes=GameObject.FindGameObjectsWithTag("TankBody");
+			GameObject[] patrolEnemies=GameObject.FindGameObjectsWithTag("PatrolEnemy");
+			GameObject[] tanks=GameObject.FindGameObjectsWithTag("TankBody");
 			
 			
-			if(enes.Length==0 && tenes.Length==0)
+			if(patrolEnemies.Length==0 && tanks.Length==0)
 			{
 				isMissionComplete=true;
 				// The key name and stored value differ between levels; readers must use these
@@ -518,13 +518,13 @@ public class Gui_Manager : MonoBehaviour
 		
 		if(Application.loadedLevelName=="Level_2")
 		{
-			GameObject[] enes=GameObject.FindGameObjectsWithTag("PatrolEnemy");
-			GameObject[] tenes=GameObject.FindGameObjectsWithTag("TankBody");
-			GameObject[] senes=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
-			GameObject[] renes=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
+			GameObject[] patrolEnemies=GameObject.FindGameObjectsWithTag("PatrolEnemy");
+			GameObject[] tanks=GameObject.FindGameObjectsWithTag("TankBody");
+			GameObject[] gunEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
+			GameObject[] rifleEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
 			
 			
-			if(enes.Length==0 && senes.Length==0 && tenes.Length==0 && renes.Length==0)
+			if(patrolEnemies.Length==0 && gunEnemies.Length==0 && tanks.Length==0 && rifleEnemies.Length==0)
 			{
 				isMissionComplete=true;
 				PlayerPrefs.SetInt("Active_Level2",2);
@@ -535,13 +535,13 @@ public class Gui_Manager : MonoBehaviour
 		
 		if(Application.loadedLevelName=="Level_3")
 		{
-			GameObject[] enes=GameObject.FindGameObjectsWithTag("PatrolEnemy");
-			GameObject[] tenes=GameObject.FindGameObjectsWithTag("TankBody");
-			GameObject[] senes=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
-			GameObject[] renes=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
+			GameObject[] patrolEnemies=GameObject.FindGameObjectsWithTag("PatrolEnemy");
+			GameObject[] tanks=GameObject.FindGameObjectsWithTag("TankBody");
+			GameObject[] gunEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
+			GameObject[] rifleEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
 			
 			
-			if(enes.Length == 0 && senes.Length == 0 && tenes.Length==0 && renes.Length==0)
+			if(patrolEnemies.Length == 0 && gunEnemies.Length == 0 && tanks.Length==0 && rifleEnemies.Length==0)
 			{
 				isMissionComplete=true;
 				
@@ -555,26 +555,26 @@ public class Gui_Manager : MonoBehaviour
 	public IEnumerator findingAllEnemies()
 	{
 		yield return new WaitForSeconds(1);
-		GameObject[] enes=GameObject.FindGameObjectsWithTag("PatrolEnemy");
-		GameObject[] tenes=GameObject.FindGameObjectsWithTag("TankBody");
-		GameObject[] senes=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
-		GameObject[] renes=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
+		GameObject[] patrolEnemies=GameObject.FindGameObjectsWithTag("PatrolEnemy");
+		GameObject[] tanks=GameObject.FindGameObjectsWithTag("TankBody");
+		GameObject[] gunEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyGun");
+		GameObject[] rifleEnemies=GameObject.FindGameObjectsWithTag("StaticEnemyRifle");
 		
 		
 		// Marines count patrol, static gun and static rifle enemies together; tanks are counted
 		// apart.
-		totalMarines=enes.Length+senes.Length+renes.Length;
+		totalMarines=patrolEnemies.Length+gunEnemies.Length+rifleEnemies.Length;
 		marineText.text=totalMarines.ToString();
 		
 		
-		totalTanks=tenes.Length;
+		totalTanks=tanks.Length;
 		tankText.text=totalTanks.ToString();
 		
 	}//end of finding all enemies
 
-	private int addsCallOnce=1;
-	private int callMeOnce=1;
-	private int callMeOnce2=1;
+	private int failedCallOnce=1;
+	private int completeCallOnce=1;
+	private int enemyCheckCallOnce=1;
 	
 	/// <summary>
 	/// The knife hides the counter. Rockets show 1 or 0 loaded, then the remaining count, e.g.
