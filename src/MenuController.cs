@@ -96,13 +96,13 @@ public class MenuController : MonoBehaviour
 	/// <summary>
 	/// Passing true mutes every assigned source in Audio_sources; null entries are skipped.
 	/// </summary>
-	private void play_robo_sounds(bool status)
+	private void mute_robo_sounds(bool mute)
 	{
 		foreach (AudioSource audioSource in this.Audio_sources)
 		{
 			if (audioSource)
 			{
-				audioSource.mute = status;
+				audioSource.mute = mute;
 			}
 		}
 	}
@@ -160,13 +160,13 @@ public class MenuController : MonoBehaviour
 		{
 			this.soundONbtn.SetActive(true);
 			this.soundOFFbtn.SetActive(false);
-			this.play_robo_sounds(false);
+			this.mute_robo_sounds(false);
 		}
 		else
 		{
 			this.soundONbtn.SetActive(false);
 			this.soundOFFbtn.SetActive(true);
-			this.play_robo_sounds(true);
+			this.mute_robo_sounds(true);
 		}
 		if (PlayerPrefs.GetInt("musicstatus") == 1)
 		{
@@ -505,7 +505,7 @@ public class MenuController : MonoBehaviour
 		this.soundONbtn.SetActive(false);
 		this.soundOFFbtn.SetActive(true);
 		PlayerPrefs.SetInt("soundstatus", 0);
-		this.play_robo_sounds(true);
+		this.mute_robo_sounds(true);
 	}
 
 	/// <summary>
@@ -517,7 +517,7 @@ public class MenuController : MonoBehaviour
 		this.soundOFFbtn.SetActive(false);
 		PlayerPrefs.SetInt("soundstatus", 1);
 		base.audio.PlayOneShot(this.btnClickSound, 2f);
-		this.play_robo_sounds(false);
+		this.mute_robo_sounds(false);
 	}
 
 	public void onMusicONBtnClick()

@@ -10,7 +10,7 @@ public class MiniTankAI : MonoBehaviour
 	private float bulletSpeed = 70.0f;
 	public  float attackDist;
 	public  Transform playerForDist;
-	private int stopMiniTankFireing;
+	private int stopFiringUntil;
 	private int countBullets = 0;
 	private bool isMachineFire = false;
 	public AudioClip enemyAudio;
@@ -54,17 +54,17 @@ public class MiniTankAI : MonoBehaviour
 					audio.Play ();
 					isMachineFire = true;
 				}
-				Vector3 furiousPlayer = GameObject.FindGameObjectWithTag ("Player").transform.position;
+				Vector3 playerPosition = GameObject.FindGameObjectWithTag ("Player").transform.position;
 				// Turns gradually at a rate of 2 × deltaTime. x is pinned at 270 and z at 0, so
 				// only the yaw follows the player.
-				Vector3 targetRotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (transform.position - furiousPlayer), 2 * Time.deltaTime).eulerAngles;
+				Vector3 targetRotation = Quaternion.Slerp (transform.rotation, Quaternion.LookRotation (transform.position - playerPosition), 2 * Time.deltaTime).eulerAngles;
 				targetRotation.x = 270;
 				targetRotation.z = 0;
 				transform.rotation = Quaternion.Euler (targetRotation);
 
 				damageGO.SetActive (false);
 
-				if (Time.time > stopMiniTankFireing) {
+				if (Time.time > stopFiringUntil) {
 					Invoke ("BulletFire", 0);
 				}
 			} else {
@@ -100,7 +100,7 @@ public class MiniTankAI : MonoBehaviour
 			// whole seconds: at Time.time 12.7 it becomes 15, so it lasts 2 to 3 s.
 			if (countBullets > 10) {
 				countBullets = 0;
-				stopMiniTankFireing = (int)(3 + Time.time);
+				stopFiringUntil = (int)(3 + Time.time);
 				isMachineFire = false;
 			}
 		}

@@ -345,15 +345,15 @@ public class PlayerFire : MonoBehaviour
             leadAds = false;
 
         int i = 0;
-        Vector2 point2;
+        Vector2 touchPoint;
         if (Input.touchCount > 0)
         {
             for (i = 0; i < Input.touchCount; i++)
             {
                 // Touch positions count y from the bottom and GUI rectangles count it from the
                 // top, so y is flipped before testing against rectZoom.
-                point2 = Input.GetTouch(i).position; point2.y = Screen.height - point2.y;
-                if (rectZoom.Contains(point2))
+                touchPoint = Input.GetTouch(i).position; touchPoint.y = Screen.height - touchPoint.y;
+                if (rectZoom.Contains(touchPoint))
                 {
                     // The scope toggles only when a touch ends or is cancelled, so a held finger
                     // flips it once rather than every frame.
@@ -1025,23 +1025,23 @@ public class PlayerFire : MonoBehaviour
                 }
                 else if (tag == "Concrete")
                 {
-                    GameObject metaleffectclone;
-                    metaleffectclone = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
-                    Destroy(metaleffectclone, 0.7f);
+                    GameObject concreteeffectclone;
+                    concreteeffectclone = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
+                    Destroy(concreteeffectclone, 0.7f);
                     AudioSource.PlayClipAtPoint(concreteSound, transform.position);
                 }
                 else if (tag == "Building")
                 {
-                    GameObject metaleffectclone;
-                    metaleffectclone = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
-                    Destroy(metaleffectclone, 0.7f);
+                    GameObject concreteeffectclone;
+                    concreteeffectclone = (GameObject)Instantiate(concreteEffect, hit.point, transform.rotation);
+                    Destroy(concreteeffectclone, 0.7f);
                     AudioSource.PlayClipAtPoint(concreteSound, transform.position);
                 }
                 else if (tag == "Dirt")
                 {
-                    GameObject metaleffectclone;
-                    metaleffectclone = (GameObject)Instantiate(dirtEffect, hit.point, transform.rotation);
-                    Destroy(metaleffectclone, 1);
+                    GameObject dirteffectclone;
+                    dirteffectclone = (GameObject)Instantiate(dirtEffect, hit.point, transform.rotation);
+                    Destroy(dirteffectclone, 1);
                 }
                 else if(tag == "Health")
                 {

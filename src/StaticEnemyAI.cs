@@ -6,7 +6,7 @@ public class StaticEnemyAI:MonoBehaviour {
 		private float nextFire = 0.0f;
 	    private float fireRate = 2;
 	    private float bulletSpeed = 10;
-	    int stopMiniTankFireing = 0;
+	    int stopFiringUntil = 0;
 	    int countBullets = 0;
 	    bool isMachineFire = false;
 	    public PlayerFire SPlayerRotation;
@@ -188,9 +188,9 @@ public virtual void Attack()
 	if(model.animation.IsPlaying("Daying_on_belt")||model.animation.IsPlaying("Daying_on_back")||model.animation.IsPlaying("MG_Die_on_back")||model.animation.IsPlaying("hit1")){
 	return;
 	}
-	// stopMiniTankFireing stays 0 until the first burst ends, so the enemy can fire from the
+	// stopFiringUntil stays 0 until the first burst ends, so the enemy can fire from the
 	// start.
-	if( Time . time > stopMiniTankFireing) {
+	if( Time . time > stopFiringUntil) {
 						Invoke ("BulletFire", 0);
 				} 
 	model.animation.Play(attackAnim.name);
@@ -207,11 +207,11 @@ public virtual void Attack()
 	isZombieRun=false;
 			if (model.animation.IsPlaying(attackAnim.name)) 
 			{
-					Vector3 direction1 = player.position - transform.position;
+					Vector3 playerDirection = player.position - transform.position;
 					RaycastHit hit;
 			// The ray starts 3 units above the enemy's pivot. Only a Player or MainCamera hit
 			// shows the damage object.
-			if (Physics.Raycast(transform.position + new Vector3(0, 3.0f, 0), direction1,out hit)) 
+			if (Physics.Raycast(transform.position + new Vector3(0, 3.0f, 0), playerDirection,out hit)) 
 			{
     			Vector3 distVec = hit.point - transform.position;
 				// Find reflection vector
@@ -301,7 +301,7 @@ public virtual void BulletFire(){
 		if(countBullets>14)
 		{
 			countBullets=0;
-			stopMiniTankFireing=(int)(3+Time.time);
+			stopFiringUntil=(int)(3+Time.time);
 			isMachineFire=false;
 		}
 	}

@@ -45,7 +45,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	private float bulletSpeed = 10f;
 
-	private int stopMiniTankFireing;
+	private int stopFiringUntil;
 
 	private int countBullets;
 
@@ -216,9 +216,9 @@ public class StaticEnemyAI1 : MonoBehaviour
 		{
 			return;
 		}
-		// stopMiniTankFireing holds whole seconds. After a burst at Time.time 12.7 it is 15, so
+		// stopFiringUntil holds whole seconds. After a burst at Time.time 12.7 it is 15, so
 		// firing resumes after 2.3 s rather than 3 s.
-		if (Time.time > stopMiniTankFireing)
+		if (Time.time > stopFiringUntil)
 		{
 			// Invoke finds methods by name, so renaming BulletFire, Spark or ZombieHitPlayer
 			// silently stops them.
@@ -240,16 +240,16 @@ public class StaticEnemyAI1 : MonoBehaviour
 		{
 			return;
 		}
-		Vector3 vector = player.position - transform.position;
+		Vector3 playerDirection = player.position - transform.position;
 		RaycastHit hitInfo = default(RaycastHit);
 		// The ray starts 3 units above the pivot but keeps the direction from the pivot to the
 		// player.
-		if (Physics.Raycast(transform.position + new Vector3(0f, 3f, 0f), vector, out hitInfo))
+		if (Physics.Raycast(transform.position + new Vector3(0f, 3f, 0f), playerDirection, out hitInfo))
 		{
-			Vector3 vector2 = hitInfo.point - transform.position;
-			Vector3 vector3 = Vector3.Reflect(vector2, hitInfo.normal);
+			Vector3 distVec = hitInfo.point - transform.position;
+			Vector3 reflectVec = Vector3.Reflect(distVec, hitInfo.normal);
 			Debug.DrawLine(transform.position, hitInfo.point, Color.red);
-			Debug.DrawRay(hitInfo.point, vector3, Color.green);
+			Debug.DrawRay(hitInfo.point, reflectVec, Color.green);
 			// Any of these three tags counts as the player being in the line of fire.
 			if (hitInfo.collider.tag == "Player" || hitInfo.collider.tag == "MainCamera" || hitInfo.collider.tag == "Capsule")
 			{
@@ -273,8 +273,8 @@ public class StaticEnemyAI1 : MonoBehaviour
 	public virtual void ZombieHitPlayer()
 	{
 		// The integer overload excludes the upper bound, so this yields 0 or 1 with equal odds.
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		int randomSound = UnityEngine.Random.Range(0, 2);
+		if (randomSound == 0)
 		{
 			GetComponent<AudioSource>().PlayOneShot(zombieAttack1, 2f);
 		}
@@ -301,23 +301,23 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	public virtual void Spark()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
+		GameObject flameInstantiate = (GameObject)UnityEngine.Object.Instantiate(flame, flamePos.transform.position, flamePos.transform.rotation);
 		// The spark lives 0.01 s, about a single frame at normal rates.
-		UnityEngine.Object.Destroy(gameObject, 0.01f);
+		UnityEngine.Object.Destroy(flameInstantiate, 0.01f);
 	}
 
 	public virtual AudioSource PlayAudioClip(AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		GameObject go = new GameObject("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent(typeof(AudioSource));
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.minDistance = 20f;
 		audioSource.Play();
 		GetComponent<AudioSource>().PlayOneShot(clip, 2f);
 		// The temporary audio object is removed once the clip's length has passed.
-		UnityEngine.Object.Destroy(gameObject, clip.length);
+		UnityEngine.Object.Destroy(go, clip.length);
 		return audioSource;
 	}
 
@@ -337,7 +337,7 @@ public class StaticEnemyAI1 : MonoBehaviour
 			if (countBullets > 14)
 			{
 				countBullets = 0;
-				stopMiniTankFireing = (int)(3f + Time.time);
+				stopFiringUntil = (int)(3f + Time.time);
 				isMachineFire = false;
 			}
 		}
@@ -345,9 +345,9 @@ public class StaticEnemyAI1 : MonoBehaviour
 
 	public virtual void playSound()
 	{
-		AudioSource component = GetComponent<AudioSource>();
-		component.volume = 0.8f;
-		component.Play();
+		AudioSource audioSource = GetComponent<AudioSource>();
+		audioSource.volume = 0.8f;
+		audioSource.Play();
 	}
 
 	public virtual void Main()
