@@ -122,11 +122,11 @@ public class GamePlayManager : MonoBehaviour
 			return;
 		}
 
-		foreach (AudioSource enemysAudios in enemy_audios) {
+		foreach (AudioSource enemyAudio in enemy_audios) {
 			
-			if(enemysAudios)
+			if(enemyAudio)
 			{
-				enemysAudios.mute=false;
+				enemyAudio.mute=false;
 				
 			}
 			
