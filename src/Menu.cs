@@ -71,8 +71,8 @@ public class Menu : MonoBehaviour
 	}
 	
 	void Ads() {
-		if (!adb) {
-			adb = true;
+		if (!isAdsCalled) {
+			isAdsCalled = true;
 		}
 	}
 	
@@ -312,5 +312,5 @@ public class Menu : MonoBehaviour
 	
 	
 	
-	public static bool adb = false;
+	public static bool isAdsCalled = false;
 }
